@@ -37,7 +37,7 @@ namespace AsioDriverInfoApp
 
                         // Only channel 0 is read. A driver with no output channels throws here,
                         // and the catch below reports it.
-                        AsioSampleType sampleType = asioOut.driver.Capabilities.OutputChannelInfos[0].type;
+                        AsioSampleType sampleType = ((AsioDriverExt)typeof(AsioOut).GetField("driver", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(asioOut)).Capabilities.OutputChannelInfos[0].type;
                         Console.WriteLine($"  Output Channel Sample Type: {sampleType}");
 
                         int inputChannels = asioOut.DriverInputChannelCount;
